@@ -325,6 +325,9 @@ namespace skyrim自动获取装备代码
             openFileDialog1.Multiselect = true;//设置为可以选择多个文件
             openFileDialog1.Filter = "esp文件|*.esp|所有文件|*.*";//设置文件类型
             openFileDialog1.InitialDirectory = installed_path + "data\\";
+            // A full path left from the last load would open the dialog in that file's folder
+            // instead; Mono then returns names with '/', which the Split('\\') below misses.
+            openFileDialog1.FileName = "";
             if (openFileDialog1.ShowDialog() == DialogResult.OK)//判断是否选择了文件
             {
                 FileName = openFileDialog1.FileNames;//给数组赋值
