@@ -18,6 +18,7 @@ namespace skyrim自动获取装备代码.Tests
     {
         static readonly string Root = Path.Combine(Path.GetTempPath(), "skyrim-tests-" + Guid.NewGuid().ToString("N"));
         static readonly string Game = Path.Combine(Root, "game") + "/";
+        static readonly string Current = Path.Combine(Root, "current");
         static readonly string PluginsTxt = Path.Combine(Root, "appdata", "skyrim", "plugins.txt");
         static readonly string Stubs = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs"));
         const string AllPlugins = "\"SampleArmory.esp\" \"SampleLibrary.esp\" \"SampleMagic.esp\"";
@@ -33,6 +34,7 @@ namespace skyrim自动获取装备代码.Tests
             foreach (string esp in Directory.GetFiles(Path.Combine(Stubs, "game", "data")))
                 File.Copy(esp, Path.Combine(Game, "data", Path.GetFileName(esp)));
             Directory.CreateDirectory(Path.GetDirectoryName(PluginsTxt));
+            Directory.CreateDirectory(Current);
             Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(Root, "registry"));
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Root, "appdata"));
             AppDomain.CurrentDomain.ProcessExit += delegate { Directory.Delete(Root, true); };
@@ -42,6 +44,8 @@ namespace skyrim自动获取装备代码.Tests
 
         public Form1Tests()
         {
+            // 生成 may delete and write its output in the current folder.
+            Environment.CurrentDirectory = Current;
             File.Copy(Path.Combine(Stubs, "appdata", "skyrim", "plugins.txt"), PluginsTxt, true);
             foreach (string txt in Directory.GetFiles(Game, "*.txt"))
                 File.Delete(txt);
@@ -138,7 +142,6 @@ namespace skyrim自动获取装备代码.Tests
         [Fact]
         public void GenerateInTheCurrentFolderSkipsAPluginWithABadOrder()
         {
-            Environment.CurrentDirectory = Directory.CreateDirectory(Path.Combine(Root, "current")).FullName;
             string result = Generate(form =>
             {
                 Get<RadioButton>(form, "radioButtoncurrent").Checked = true;
@@ -146,9 +149,9 @@ namespace skyrim自动获取装备代码.Tests
                 Get<DataGridView>(form, "dataGridView2").Rows[1].Cells[0].Value = "4";
                 Get<CheckBox>(form, "checkBoxBOOK").Checked = true;
             });
-            string output = Environment.CurrentDirectory + "\\mine.txt";
+            string output = Current + "\\mine.txt";
             Assert.Equal(new[] { "player.additem 02000801 1", "player.additem 02000802 1", "player.additem 02000803 1" },
-                File.ReadAllLines(Path.Combine(Root, "current", "mine.txt")));
+                File.ReadAllLines(Path.Combine(Current, "mine.txt")));
             Assert.Contains("SampleLibrary.esp的序号填写有误！\n", result);
             Assert.DoesNotContain("SampleLibrary.esp中", result);
             Assert.EndsWith("生成" + output + "成功！\n", result);
@@ -192,13 +195,13 @@ namespace skyrim自动获取装备代码.Tests
         }
 
         [Fact]
-        public void ExitClosesTheWindowAndEndsTheProgram()
+        public void ProgramMainStartsTheWindowAndExitEndsIt()
         {
             OnUiThread(() =>
             {
-                var form = new Form1();
-                When(f => f == form, f => Get<Button>(form, "buttoncancel").PerformClick());
-                Application.Run(form);
+                Form form = null;
+                When(f => f is Form1, f => Get<Button>((Form1)(form = f), "buttoncancel").PerformClick());
+                typeof(Form1).Assembly.EntryPoint.Invoke(null, null);
                 Assert.True(form.IsDisposed);
                 Assert.Empty(Application.OpenForms.Cast<Form>());
             });
