@@ -14,7 +14,7 @@ namespace skyrim自动获取装备代码.Tests
     /// in a temporary folder. The window tests stay in this one class, so xunit runs them one at
     /// a time. Modal dialogs are answered from timers, which tick while the dialog runs its loop.
     /// </summary>
-    public class Form1Tests : IDisposable
+    public class Form1Tests : IClassFixture<Form1Tests.GameInstall>, IDisposable
     {
         static readonly string Root = Path.Combine(Path.GetTempPath(), "skyrim-tests-" + Guid.NewGuid().ToString("N"));
         static readonly string Game = Path.Combine(Root, "game") + "/";
@@ -23,26 +23,37 @@ namespace skyrim自动获取装备代码.Tests
         static readonly string Stubs = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs"));
         const string AllPlugins = "\"SampleArmory.esp\" \"SampleLibrary.esp\" \"SampleMagic.esp\"";
 
-        static Form1Tests()
+        /// <summary>
+        /// The copy, laid out once for all tests (Mono reads the registry value once a process)
+        /// and deleted after the last one.
+        /// </summary>
+        public class GameInstall : IDisposable
         {
-            // Mono reads HKLM from MONO_REGISTRY_PATH and LocalApplicationData from XDG_DATA_HOME.
-            string key = Path.Combine(Root, "registry", "LocalMachine", "software", "bethesda softworks", "skyrim");
-            Directory.CreateDirectory(key);
-            File.WriteAllText(Path.Combine(key, "values.xml"),
-                "<values>\n<value name=\"Installed Path\"\ntype=\"string\">" + Game + "</value>\n</values>\n");
-            Directory.CreateDirectory(Path.Combine(Game, "data"));
-            foreach (string esp in Directory.GetFiles(Path.Combine(Stubs, "game", "data")))
-                File.Copy(esp, Path.Combine(Game, "data", Path.GetFileName(esp)));
-            Directory.CreateDirectory(Path.GetDirectoryName(PluginsTxt));
-            Directory.CreateDirectory(Current);
-            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(Root, "registry"));
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Root, "appdata"));
-            AppDomain.CurrentDomain.ProcessExit += delegate { Directory.Delete(Root, true); };
+            public GameInstall()
+            {
+                // Mono reads HKLM from MONO_REGISTRY_PATH and LocalApplicationData from XDG_DATA_HOME.
+                string key = Path.Combine(Root, "registry", "LocalMachine", "software", "bethesda softworks", "skyrim");
+                Directory.CreateDirectory(key);
+                File.WriteAllText(Path.Combine(key, "values.xml"),
+                    "<values>\n<value name=\"Installed Path\"\ntype=\"string\">" + Game + "</value>\n</values>\n");
+                Directory.CreateDirectory(Path.Combine(Game, "data"));
+                foreach (string esp in Directory.GetFiles(Path.Combine(Stubs, "game", "data")))
+                    File.Copy(esp, Path.Combine(Game, "data", Path.GetFileName(esp)));
+                Directory.CreateDirectory(Path.GetDirectoryName(PluginsTxt));
+                Directory.CreateDirectory(Current);
+                Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(Root, "registry"));
+                Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Root, "appdata"));
+            }
+
+            public void Dispose()
+            {
+                Directory.Delete(Root, true);
+            }
         }
 
         readonly string startDirectory = Environment.CurrentDirectory;
 
-        public Form1Tests()
+        public Form1Tests(GameInstall install)
         {
             // 生成 may delete and write its output in the current folder.
             Environment.CurrentDirectory = Current;
