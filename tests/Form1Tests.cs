@@ -90,9 +90,8 @@ namespace skyrim自动获取装备代码.Tests
             File.Delete(PluginsTxt);
             OnUiThread(() =>
             {
-                string text = null;
-                When(IsMessageBox, box => text = Answer(box));
-                Form1 form = Show();
+                Form1 form = null;
+                string text = MessageFrom(() => form = Show());
                 Assert.Equal("没有找到" + Path.Combine(Root, "appdata") + "\\skyrim\\plugins.txt\n你需要手动输入序号", text);
                 Load(form, AllPlugins);
                 Assert.Equal(new[] { "", "", "" }, Cells(form, "dataGridView2"));
@@ -174,16 +173,13 @@ namespace skyrim自动获取装备代码.Tests
             OnUiThread(() =>
             {
                 Form1 form = Show();
-                string text = null;
-                When(IsMessageBox, box => text = Answer(box));
-                Get<Button>(form, "buttonok").PerformClick();
+                string text = MessageFrom(Get<Button>(form, "buttonok").PerformClick);
                 Assert.Equal("请先点击“载入esp文件”，然后在data目录下\n选择你需要读取装备代码的esp文件", text);
 
                 Load(form, AllPlugins);
                 Get<CheckBox>(form, "checkBoxARMO").Checked = false;
                 Get<CheckBox>(form, "checkBoxWEAP").Checked = false;
-                When(IsMessageBox, box => text = Answer(box));
-                Get<Button>(form, "buttonok").PerformClick();
+                text = MessageFrom(Get<Button>(form, "buttonok").PerformClick);
                 Assert.Equal("请至少选择一项读取内容！", text);
                 Assert.False(File.Exists(Game + "all.txt"));
                 Assert.False(form.IsDisposed);
@@ -197,9 +193,7 @@ namespace skyrim自动获取装备代码.Tests
             OnUiThread(() =>
             {
                 Form1 form = Show();
-                string text = null;
-                When(IsMessageBox, box => text = Answer(box));
-                Get<ToolStripMenuItem>(form, "作者读罢掩卷ToolStripMenuItem").PerformClick();
+                string text = MessageFrom(Get<ToolStripMenuItem>(form, "作者读罢掩卷ToolStripMenuItem").PerformClick);
                 Assert.Equal("skyrim自动获取装备及魔法代码\n\n作者：dradevik\n\n感谢您的使用!", text);
                 form.Close();
             });
@@ -303,16 +297,16 @@ namespace skyrim自动获取装备代码.Tests
             timer.Start();
         }
 
-        static bool IsMessageBox(Form form)
+        /// <summary>Runs act, closes the message box that it opens and returns the box's text.</summary>
+        static string MessageFrom(Action act)
         {
-            return form.GetType().Name == "MessageBoxForm";
-        }
-
-        /// <summary>Closes a message box and returns its text.</summary>
-        static string Answer(Form box)
-        {
-            string text = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
-            box.Close();
+            string text = null;
+            When(f => f.GetType().Name == "MessageBoxForm", box =>
+            {
+                text = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+                box.Close();
+            });
+            act();
             return text;
         }
 
