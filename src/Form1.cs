@@ -56,7 +56,7 @@ namespace skyrim自动获取装备代码
 
             try
             {
-                FileStream fs = new FileStream(filePath, FileMode.Open);
+                FileStream fs = new FileStream(filePath, FileMode.Open, FileAccess.Read);
                 StreamReader sr = new StreamReader(fs);
 
                 str = sr.ReadLine();//开始读取，不解释了
@@ -80,7 +80,7 @@ namespace skyrim自动获取装备代码
 
         List<String> ReadARMO(String name)
         {
-            FileStream NewFile = new FileStream(name, FileMode.Open);
+            FileStream NewFile = new FileStream(name, FileMode.Open, FileAccess.Read);
             BinaryReader NewReader = new BinaryReader(NewFile);
             List<String> l = new List<String>();
             // The signature check stops four bytes before the end of the stream. A partly matching
@@ -133,7 +133,7 @@ namespace skyrim自动获取装备代码
         //武器
         List<String> ReadWEAP(String name)
         {
-            FileStream NewFile = new FileStream(name, FileMode.Open);
+            FileStream NewFile = new FileStream(name, FileMode.Open, FileAccess.Read);
             BinaryReader NewReader = new BinaryReader(NewFile);
             List<String> l = new List<String>();
             while (NewReader.BaseStream.Position < NewReader.BaseStream.Length - 4)
@@ -176,7 +176,7 @@ namespace skyrim自动获取装备代码
         //书籍
         List<String> ReadBOOK(String name)
         {
-            FileStream NewFile = new FileStream(name, FileMode.Open);
+            FileStream NewFile = new FileStream(name, FileMode.Open, FileAccess.Read);
             BinaryReader NewReader = new BinaryReader(NewFile);
             List<String> l = new List<String>();
             while (NewReader.BaseStream.Position < NewReader.BaseStream.Length - 4)
@@ -220,7 +220,7 @@ namespace skyrim自动获取装备代码
         List<String> ReadSHOU(String name)
         {
 
-            FileStream NewFile = new FileStream(name, FileMode.Open);
+            FileStream NewFile = new FileStream(name, FileMode.Open, FileAccess.Read);
             BinaryReader NewReader = new BinaryReader(NewFile);
             List<String> l = new List<String>();
             while (NewReader.BaseStream.Position < NewReader.BaseStream.Length - 4)
@@ -265,7 +265,7 @@ namespace skyrim自动获取装备代码
         List<String> ReadSPEL(String name)
         {
 
-            FileStream NewFile = new FileStream(name, FileMode.Open);
+            FileStream NewFile = new FileStream(name, FileMode.Open, FileAccess.Read);
             BinaryReader NewReader = new BinaryReader(NewFile);
             List<String> l = new List<String>();
             while (NewReader.BaseStream.Position < NewReader.BaseStream.Length - 4)

@@ -118,12 +118,15 @@ namespace skyrim自动获取装备代码.Tests
         {
             string output = Game + "all.txt";
             File.WriteAllText(output, "old\n");
-            string result = Generate(form =>
-            {
-                Get<DataGridView>(form, "dataGridView2").Rows[1].Cells[0].Value = "04";
-                foreach (string kind in new[] { "BOOK", "SHOU", "SPEL" })
-                    Get<CheckBox>(form, "checkBox" + kind).Checked = true;
-            });
+            string result;
+            // A plugin that another program holds open for reading is still read.
+            using (File.OpenRead(Game + "data/SampleMagic.esp"))
+                result = Generate(form =>
+                {
+                    Get<DataGridView>(form, "dataGridView2").Rows[1].Cells[0].Value = "04";
+                    foreach (string kind in new[] { "BOOK", "SHOU", "SPEL" })
+                        Get<CheckBox>(form, "checkBox" + kind).Checked = true;
+                });
             Assert.Equal(new[]
             {
                 "player.additem 02000801 1",
