@@ -641,16 +641,17 @@ namespace skyrim自动获取装备代码
 
         /// <summary>
         /// Reads "Installed Path" under HKLM\SOFTWARE\Bethesda Softworks\skyrim. OpenSubKey returns
-        /// null for a missing key, so each step assumes the key before it exists.
+        /// null for a missing key; a missing key or value gives null. The file dialog then opens
+        /// where it chooses, and 游戏根目录下 writes into the current folder.
         /// </summary>
         private String GetInstalled_Path()
         {
             String value;
             RegistryKey parentKey = Registry.LocalMachine;//HKEY_LOCAL_MACHINE
             RegistryKey currentUserKey = parentKey.OpenSubKey("SOFTWARE", false);//SOFTWARE子键及其下所有子孙键
-            RegistryKey currentUserKey1 = currentUserKey.OpenSubKey("Bethesda Softworks", false);
-            RegistryKey currentUserKey2 = currentUserKey1.OpenSubKey("skyrim", false);
-            value = currentUserKey2.GetValue("Installed Path").ToString();
+            RegistryKey currentUserKey1 = currentUserKey?.OpenSubKey("Bethesda Softworks", false);
+            RegistryKey currentUserKey2 = currentUserKey1?.OpenSubKey("skyrim", false);
+            value = currentUserKey2?.GetValue("Installed Path")?.ToString();
             return value;
         }
     }

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using Microsoft.Win32;
 using Xunit;
 using Timer = System.Windows.Forms.Timer;
 
@@ -82,6 +83,25 @@ namespace skyrim自动获取装备代码.Tests
                 Assert.Equal(new[] { "03" }, Cells(form, "dataGridView2"));
                 form.Close();
             });
+        }
+
+        [Fact]
+        public void StartWithoutTheGameKeyStillOpensTheWindow()
+        {
+            Registry.LocalMachine.OpenSubKey("SOFTWARE\\Bethesda Softworks", true).DeleteSubKeyTree("skyrim");
+            try
+            {
+                OnUiThread(() =>
+                {
+                    Form1 form = Show();
+                    Assert.True(form.Visible);
+                    form.Close();
+                });
+            }
+            finally
+            {
+                Registry.SetValue("HKEY_LOCAL_MACHINE\\SOFTWARE\\Bethesda Softworks\\skyrim", "Installed Path", Game);
+            }
         }
 
         [Fact]
