@@ -83,8 +83,8 @@ namespace skyrim自动获取装备代码
             FileStream NewFile = new FileStream(name, FileMode.Open, FileAccess.Read);
             BinaryReader NewReader = new BinaryReader(NewFile);
             List<String> l = new List<String>();
-            // The signature check stops four bytes before the end of the stream. A partly matching
-            // byte run is consumed and not re-examined.
+            // The signature check stops four bytes before the end of the stream. The byte that
+            // breaks a partly matching run is read again, as it may start the signature.
             while (NewReader.BaseStream.Position < NewReader.BaseStream.Length - 4)
             {
                 byte TestByte, TestByte2, TestByte3, TestByte4;
@@ -117,8 +117,11 @@ namespace skyrim自动获取装备代码
                                 string str = string.Format("{0:x8}", a);
                                 l.Add(str);
                             }
+                            else NewReader.BaseStream.Position--;
                         }
+                        else NewReader.BaseStream.Position--;
                     }
+                    else NewReader.BaseStream.Position--;
                 }
             }
             NewReader.Close();
@@ -162,8 +165,11 @@ namespace skyrim自动获取装备代码
 
                                 l.Add(str);
                             }
+                            else NewReader.BaseStream.Position--;
                         }
+                        else NewReader.BaseStream.Position--;
                     }
+                    else NewReader.BaseStream.Position--;
                 }
             }
             NewReader.Close();
@@ -205,8 +211,11 @@ namespace skyrim自动获取装备代码
 
                                 l.Add(str);
                             }
+                            else NewReader.BaseStream.Position--;
                         }
+                        else NewReader.BaseStream.Position--;
                     }
+                    else NewReader.BaseStream.Position--;
                 }
             }
             NewReader.Close();
@@ -249,8 +258,11 @@ namespace skyrim自动获取装备代码
 
                                 l.Add(str);
                             }
+                            else NewReader.BaseStream.Position--;
                         }
+                        else NewReader.BaseStream.Position--;
                     }
+                    else NewReader.BaseStream.Position--;
                 }
             }
             NewReader.Close();
@@ -294,8 +306,11 @@ namespace skyrim自动获取装备代码
 
                                 l.Add(str);
                             }
+                            else NewReader.BaseStream.Position--;
                         }
+                        else NewReader.BaseStream.Position--;
                     }
+                    else NewReader.BaseStream.Position--;
                 }
             }
             NewReader.Close();
