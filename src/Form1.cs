@@ -442,7 +442,7 @@ namespace skyrim自动获取装备代码
             {
 
                 FileStream fs = new FileStream(commship_path, FileMode.OpenOrCreate, FileAccess.Write);
-                StreamWriter sw = new StreamWriter(fs);
+                using StreamWriter sw = new StreamWriter(fs); // closed also when a reader throws
 
                 sw.Flush();
                 sw.BaseStream.Seek(0, SeekOrigin.Begin);
