@@ -663,10 +663,10 @@ namespace skyrim自动获取装备代码
         {
             String value;
             RegistryKey parentKey = Registry.LocalMachine;//HKEY_LOCAL_MACHINE
-            RegistryKey currentUserKey = parentKey.OpenSubKey("SOFTWARE", false);//SOFTWARE子键及其下所有子孙键
-            RegistryKey currentUserKey1 = currentUserKey?.OpenSubKey("Bethesda Softworks", false);
-            RegistryKey currentUserKey2 = currentUserKey1?.OpenSubKey("skyrim", false);
-            value = currentUserKey2?.GetValue("Installed Path")?.ToString();
+            RegistryKey softwareKey = parentKey.OpenSubKey("SOFTWARE", false);//SOFTWARE子键及其下所有子孙键
+            RegistryKey bethesdaKey = softwareKey?.OpenSubKey("Bethesda Softworks", false);
+            RegistryKey skyrimKey = bethesdaKey?.OpenSubKey("skyrim", false);
+            value = skyrimKey?.GetValue("Installed Path")?.ToString();
             return value;
         }
     }
