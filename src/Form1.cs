@@ -43,13 +43,13 @@ namespace skyrim自动获取装备代码
         /// </summary>
         private List<string> getSkyrimPlugins()
         {
-            List<string> stucmp = new List<string>();
+            List<string> lines = new List<string>();
             string filePath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData) + "\\skyrim" + "\\plugins.txt";
-            FileInfo thiswfile = new FileInfo(filePath);
-            if (!thiswfile.Exists)
+            FileInfo file = new FileInfo(filePath);
+            if (!file.Exists)
             {
                 MessageBox.Show("没有找到" + filePath + "\n你需要手动输入序号");
-                return stucmp;
+                return lines;
             }
 
             string str;
@@ -63,8 +63,8 @@ namespace skyrim自动获取装备代码
 
                 while (str != null)
                 {
-                    stucmp.Add(str);
-                    Console.WriteLine(str + "" + "   " + stucmp.Count);
+                    lines.Add(str);
+                    Console.WriteLine(str + "" + "   " + lines.Count);
                     str = sr.ReadLine();
                 }
                 sr.Close();
@@ -74,7 +74,7 @@ namespace skyrim自动获取装备代码
             {
                 MessageBox.Show(filePath + "文件不能读取！" + "\n你需要手动输入序号");
             }
-            return stucmp;
+            return lines;
 
         }
 
@@ -108,13 +108,13 @@ namespace skyrim自动获取装备代码
                                 NewReader.ReadInt32();//跳过
                                 NewReader.ReadInt32();//跳过
 
-                                int a = NewReader.ReadInt32();
+                                int id = NewReader.ReadInt32();
 
                                 // x8 always gives eight lowercase hex digits, with leading zeros
                                 // kept. For example, 0x0001A2B3 becomes "0001a2b3". The caller
                                 // overwrites the first two of these digits, so the length must
                                 // stay 8.
-                                string str = string.Format("{0:x8}", a);
+                                string str = string.Format("{0:x8}", id);
                                 l.Add(str);
                             }
                             else NewReader.BaseStream.Position--;
@@ -159,9 +159,9 @@ namespace skyrim自动获取装备代码
                                 NewReader.ReadInt32();//跳过
                                 NewReader.ReadInt32();//跳过
 
-                                int a = NewReader.ReadInt32();
+                                int id = NewReader.ReadInt32();
 
-                                string str = string.Format("{0:x8}", a);
+                                string str = string.Format("{0:x8}", id);
 
                                 l.Add(str);
                             }
@@ -205,9 +205,9 @@ namespace skyrim自动获取装备代码
                                 NewReader.ReadInt32();//跳过
                                 NewReader.ReadInt32();//跳过
 
-                                int a = NewReader.ReadInt32();
+                                int id = NewReader.ReadInt32();
 
-                                string str = string.Format("{0:x8}", a);
+                                string str = string.Format("{0:x8}", id);
 
                                 l.Add(str);
                             }
@@ -252,9 +252,9 @@ namespace skyrim自动获取装备代码
                                 NewReader.ReadInt32();//跳过
                                 NewReader.ReadInt32();//跳过
 
-                                int a = NewReader.ReadInt32();
+                                int id = NewReader.ReadInt32();
 
-                                string str = string.Format("{0:x8}", a);
+                                string str = string.Format("{0:x8}", id);
 
                                 l.Add(str);
                             }
@@ -300,9 +300,9 @@ namespace skyrim自动获取装备代码
                                 NewReader.ReadInt32();//跳过
                                 NewReader.ReadInt32();//跳过
 
-                                int a = NewReader.ReadInt32();
+                                int id = NewReader.ReadInt32();
 
-                                string str = string.Format("{0:x8}", a);
+                                string str = string.Format("{0:x8}", id);
 
                                 l.Add(str);
                             }
@@ -351,14 +351,14 @@ namespace skyrim自动获取装备代码
                     // The display name is the part after the last backslash, which is what
                     // plugins.txt lists.
                     string[] names = FileName[i].Split('\\');
-                    string names2 = names[names.Length - 1];
-                    dataGridView1.Rows.Add(names2);
+                    string espName = names[names.Length - 1];
+                    dataGridView1.Rows.Add(espName);
                     int j;
                     for (j = 0; j < plugins.Count; j++)
                     {
                         // Both sides are trimmed, so stray spaces in plugins.txt still match. The
                         // comparison is case-sensitive.
-                        if (plugins[j].Trim() == names2.Trim())
+                        if (plugins[j].Trim() == espName.Trim())
                         {
                             // The order is the 1-based line position in plugins.txt, as two hex
                             // digits. The third line (j = 2) gives "03", and the 255th gives "ff".
@@ -411,29 +411,29 @@ namespace skyrim自动获取装备代码
                 MessageBox.Show("请至少选择一项读取内容！");
                 return;
             }
-            string commship_path;
-            commship_path = textBox1.Text + ".txt";
+            string output_path;
+            output_path = textBox1.Text + ".txt";
             // The game folder is used only after files have been loaded. installed_path is joined
             // directly to the file name, so it must end with a backslash; the data folder path in
             // loadToolStripMenuItem_Click relies on the same thing.
             if (radioButtondata.Checked && FileName != null)
-                commship_path = installed_path  + textBox1.Text + ".txt";
+                output_path = installed_path  + textBox1.Text + ".txt";
             else
-                commship_path = System.Environment.CurrentDirectory + '\\' + textBox1.Text + ".txt";
+                output_path = System.Environment.CurrentDirectory + '\\' + textBox1.Text + ".txt";
 
-            FileInfo thiswfile = new FileInfo(commship_path);
+            FileInfo file = new FileInfo(output_path);
 
             // Delete any existing output first, so that OpenOrCreate below always starts an empty
             // file. If the delete fails, nothing is written.
-            if (thiswfile.Exists)
+            if (file.Exists)
             {
                 try
                 {
-                    thiswfile.Delete();
+                    file.Delete();
                 }
                 catch
                 {
-                    MessageBox.Show(commship_path + "正在被另一程序使用！");
+                    MessageBox.Show(output_path + "正在被另一程序使用！");
                     return;
                 }
             }
@@ -441,7 +441,7 @@ namespace skyrim自动获取装备代码
             if (FileName != null)
             {
 
-                FileStream fs = new FileStream(commship_path, FileMode.OpenOrCreate, FileAccess.Write);
+                FileStream fs = new FileStream(output_path, FileMode.OpenOrCreate, FileAccess.Write);
                 using StreamWriter sw = new StreamWriter(fs); // closed also when a reader throws
 
                 sw.Flush();
@@ -452,11 +452,11 @@ namespace skyrim自动获取装备代码
 
                     // Row i of dataGridView2 is read as the order for FileName[i]. Both grids are
                     // filled in the same loop, and users cannot add or remove rows.
-                    string str2 = dataGridView2.Rows[i].Cells[0].Value.ToString();
+                    string order = dataGridView2.Rows[i].Cells[0].Value.ToString();
 
                     // Any two characters pass this check. They are copied as typed over the first
                     // two digits of every ID from this file.
-                    if (str2 == "" || str2.Length != 2)
+                    if (order == "" || order.Length != 2)
                     {
                         messages.Add(FileName[i].Split('\\')[FileName[i].Split('\\').Length - 1] + "的序号填写有误！\n");
                     }
@@ -469,7 +469,7 @@ namespace skyrim自动获取装备代码
                         if (checkBoxARMO.Checked)
                         {
                             List<String> l;
-                            bool boknos = true;
+                            bool found = true;
 
                             l = ReadARMO(FileName[i]);
 
@@ -478,10 +478,10 @@ namespace skyrim自动获取装备代码
                             if (l.Count <= 0)
                             {
                                 messages.Add(FileName[i].Split('\\')[FileName[i].Split('\\').Length - 1] + "中没有可找到的ARMO代码！\n");
-                                boknos = false;
+                                found = false;
                             }
 
-                            if (boknos)
+                            if (found)
                             {
 
                                 foreach (String s in l)
@@ -491,12 +491,12 @@ namespace skyrim自动获取装备代码
                                     // example, "0001a2b3" with order "0f" becomes "0f01a2b3",
                                     // which is written as "player.additem 0f01a2b3 1".
                                     char[] cs = s.ToCharArray();
-                                    cs[0] = str2[0];
-                                    cs[1] = str2[1];
+                                    cs[0] = order[0];
+                                    cs[1] = order[1];
                                     Console.WriteLine(cs);
-                                    string strby = new string(cs);
+                                    string code = new string(cs);
 
-                                    sw.WriteLine("player.additem " + strby + " 1");
+                                    sw.WriteLine("player.additem " + code + " 1");
 
                                 }
                             }
@@ -505,29 +505,29 @@ namespace skyrim自动获取装备代码
                         if (checkBoxWEAP.Checked)
                         {
                             List<String> l;
-                            bool boknos = true;
+                            bool found = true;
 
                             l = ReadWEAP(FileName[i]);
 
                             if (l.Count <= 0)
                             {
                                 messages.Add(FileName[i].Split('\\')[FileName[i].Split('\\').Length - 1] + "中没有可找到的WEAP代码！\n");
-                                boknos = false;
+                                found = false;
                             }
 
-                            if (boknos)
+                            if (found)
                             {                                
 
                                 foreach (String s in l)
                                 {
 
                                     char[] cs = s.ToCharArray();
-                                    cs[0] = str2[0];
-                                    cs[1] = str2[1];
+                                    cs[0] = order[0];
+                                    cs[1] = order[1];
                                     Console.WriteLine(cs);
-                                    string strby = new string(cs);
+                                    string code = new string(cs);
 
-                                    sw.WriteLine("player.additem " + strby + " 1");
+                                    sw.WriteLine("player.additem " + code + " 1");
 
                                 }
                             }
@@ -536,28 +536,28 @@ namespace skyrim自动获取装备代码
                         if (checkBoxBOOK.Checked)
                         {
                             List<String> l;
-                            bool boknos = true;
+                            bool found = true;
 
                             l = ReadBOOK(FileName[i]);
 
                             if (l.Count <= 0)
                             {
                                 messages.Add(FileName[i].Split('\\')[FileName[i].Split('\\').Length - 1] + "中没有可找到的BOOK代码！\n");
-                                boknos = false;
+                                found = false;
                             }
 
-                            if (boknos)
+                            if (found)
                             {
                                 foreach (String s in l)
                                 {
 
                                     char[] cs = s.ToCharArray();
-                                    cs[0] = str2[0];
-                                    cs[1] = str2[1];
+                                    cs[0] = order[0];
+                                    cs[1] = order[1];
                                     Console.WriteLine(cs);
-                                    string strby = new string(cs);
+                                    string code = new string(cs);
 
-                                    sw.WriteLine("player.additem " + strby + " 1");
+                                    sw.WriteLine("player.additem " + code + " 1");
 
                                 }
                             }
@@ -568,28 +568,28 @@ namespace skyrim自动获取装备代码
                         if (checkBoxSHOU.Checked)
                         {
                             List<String> l;
-                            bool boknos = true;
+                            bool found = true;
 
                             l = ReadSHOU(FileName[i]);
 
                             if (l.Count <= 0)
                             {
                                 messages.Add(FileName[i].Split('\\')[FileName[i].Split('\\').Length - 1] + "中没有可找到的SHOU代码！\n");
-                                boknos = false;
+                                found = false;
                             }
 
-                            if (boknos)
+                            if (found)
                             {
                                 foreach (String s in l)
                                 {
 
                                     char[] cs = s.ToCharArray();
-                                    cs[0] = str2[0];
-                                    cs[1] = str2[1];
+                                    cs[0] = order[0];
+                                    cs[1] = order[1];
                                     Console.WriteLine(cs);
-                                    string strby = new string(cs);
+                                    string code = new string(cs);
 
-                                    sw.WriteLine("player.addshout " + strby);
+                                    sw.WriteLine("player.addshout " + code);
 
                                 }
                             }
@@ -598,28 +598,28 @@ namespace skyrim自动获取装备代码
                         if (checkBoxSPEL.Checked)
                         {
                             List<String> l;
-                            bool boknos = true;
+                            bool found = true;
 
                             l = ReadSPEL(FileName[i]);
 
                             if (l.Count <= 0)
                             {
                                 messages.Add(FileName[i].Split('\\')[FileName[i].Split('\\').Length - 1] + "中没有可找到的SPEL代码！\n");
-                                boknos = false;
+                                found = false;
                             }
 
-                            if (boknos)
+                            if (found)
                             {
                                 foreach (String s in l)
                                 {
 
                                     char[] cs = s.ToCharArray();
-                                    cs[0] = str2[0];
-                                    cs[1] = str2[1];
+                                    cs[0] = order[0];
+                                    cs[1] = order[1];
                                     Console.WriteLine(cs);
-                                    string strby = new string(cs);
+                                    string code = new string(cs);
 
-                                    sw.WriteLine("player.addspell " + strby);
+                                    sw.WriteLine("player.addspell " + code);
 
                                 }
                             }
@@ -631,7 +631,7 @@ namespace skyrim自动获取装备代码
                 // In that case the text file is empty.
                 sw.Flush();
                 sw.Close();
-                messages.Add("生成" + commship_path + "成功！\n");
+                messages.Add("生成" + output_path + "成功！\n");
 
             }
             else
