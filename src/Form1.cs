@@ -4,7 +4,6 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using System.IO;
-using Microsoft;
 using Microsoft.Win32;
 
 namespace skyrim自动获取装备代码
@@ -64,7 +63,7 @@ namespace skyrim自动获取装备代码
                 while (str != null)
                 {
                     lines.Add(str);
-                    Console.WriteLine(str + "" + "   " + lines.Count);
+                    Console.WriteLine(str + "   " + lines.Count);
                     str = sr.ReadLine();
                 }
                 sr.Close();
@@ -389,8 +388,7 @@ namespace skyrim自动获取装备代码
         /// </summary>
         string get_dir_parent1(string dir, int n)
         {
-            String d = dir;
-            string[] names = d.Split('\\');
+            string[] names = dir.Split('\\');
             string names1 = names[0];
             if (names.Length - n > 0)
                 for (int i = 1; i < names.Length - n; i++)
@@ -661,13 +659,11 @@ namespace skyrim自动获取装备代码
         /// </summary>
         private String GetInstalled_Path()
         {
-            String value;
             RegistryKey parentKey = Registry.LocalMachine;//HKEY_LOCAL_MACHINE
             RegistryKey softwareKey = parentKey.OpenSubKey("SOFTWARE", false);//SOFTWARE子键及其下所有子孙键
             RegistryKey bethesdaKey = softwareKey?.OpenSubKey("Bethesda Softworks", false);
             RegistryKey skyrimKey = bethesdaKey?.OpenSubKey("skyrim", false);
-            value = skyrimKey?.GetValue("Installed Path")?.ToString();
-            return value;
+            return skyrimKey?.GetValue("Installed Path")?.ToString();
         }
     }
 }
