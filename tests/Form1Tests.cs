@@ -11,9 +11,10 @@ using Timer = System.Windows.Forms.Timer;
 namespace skyrim自动获取装备代码.Tests
 {
     /// <summary>
-    /// Each job through a real, shown Form1 against a copy of the stand-in game install of stubs/
-    /// in a temporary folder. The window tests stay in this one class, so xunit runs them one at
-    /// a time. Modal dialogs are answered from timers, which tick while the dialog runs its loop.
+    /// Each use of the program through a real, shown Form1 against a copy of the stand-in game
+    /// install of stubs/ in a temporary folder. The window tests stay in this one class, so xunit
+    /// runs them one at a time. Modal dialogs are answered from timers, which tick while the
+    /// dialog runs its loop.
     /// </summary>
     public class Form1Tests : IClassFixture<Form1Tests.GameInstall>, IDisposable
     {
